@@ -13,6 +13,8 @@ public class ProviderDataService : IProviderDataService
 
     public ProviderDataService(HttpClient http) => _http = http;
 
+    private Task<List<Job>> AllJobs => _jobs ??= LoadJobs();
+
     private async Task<List<Job>> LoadJobs() =>
         await _http.GetFromJsonAsync<List<Job>>("data/jobs.json") ?? new List<Job>();
 
@@ -20,8 +22,8 @@ public class ProviderDataService : IProviderDataService
         (await GetJobs(brandingName)).SelectMany(job => job.Categories).DistinctBy(category => category.Id).ToList();
 
     public async Task<IEnumerable<Job>> GetJobs(string brandingName) =>
-        (await (_jobs ??= LoadJobs())).Where(job => job.BrandingName == brandingName).ToList();
+        (await AllJobs).Where(job => job.BrandingName == brandingName).ToList();
 
     public async Task<IEnumerable<Job>> GetJobsCategory(Guid categoryId) =>
-        (await (_jobs ??= LoadJobs())).Where(job => job.Categories.Any(category => category.Id == categoryId)).ToList();
+        (await AllJobs).Where(job => job.Categories.Any(category => category.Id == categoryId)).ToList();
 }
