@@ -156,7 +156,9 @@ public class Jobs : ComponentBase
         if (CategoryId == null)
         {
             ShowAllCategories = true;
-            JobsSource = await DataService.GetJobs(BrandingName);
+            var jobs = await DataService.GetJobs(BrandingName);
+            // A category picked while the jobs load has started its own load through the setter.
+            if (string.IsNullOrEmpty(SelectedCategoryId)) JobsSource = jobs;
         }
         else
         {
@@ -179,18 +181,24 @@ public class Jobs : ComponentBase
                 // on the next line.
                 SelectedCategoryId = "";
                 ShowAllCategories = true;
-                JobsSource = await DataService.GetJobs(BrandingName);
+                var jobs = await DataService.GetJobs(BrandingName);
+                if (string.IsNullOrEmpty(SelectedCategoryId)) JobsSource = jobs;
             }
         }
     }
 
     private async Task UpdateJobsByCategory()
     {
+        // A selection made while this load is awaited starts its own load, so this one's result is
+        // dropped once SelectedCategoryId no longer holds the id it was started for.
+        var requestedId = SelectedCategoryId;
         // Null and empty both mean no filter.
         if (string.IsNullOrEmpty(SelectedCategoryId))
         {
             ShowAllCategories = true;
-            JobsSource = await DataService.GetJobs(BrandingName);
+            var jobs = await DataService.GetJobs(BrandingName);
+            if (requestedId != SelectedCategoryId) return;
+            JobsSource = jobs;
 
         }
         else
@@ -198,7 +206,9 @@ public class Jobs : ComponentBase
             ShowAllCategories = false;
             // Guid.Parse throws on text that is not a GUID; the values produced by the select and
             // by UpdateJobsByCategoryFromComponent are always valid GUID text.
-            JobsSource = await DataService.GetJobsCategory(Guid.Parse(SelectedCategoryId));
+            var jobs = await DataService.GetJobsCategory(Guid.Parse(SelectedCategoryId));
+            if (requestedId != SelectedCategoryId) return;
+            JobsSource = jobs;
             // The jobs are fetched before the lookup, so an id missing from Categories throws
             // after JobsSource has been replaced.
             SelectedCategory = Categories.First(x => x.Id == Guid.Parse(SelectedCategoryId));

@@ -1,6 +1,7 @@
 using Bunit;
 using Microsoft.Extensions.DependencyInjection;
 using PrinoTor.NorteVik.Mimevia.Pages;
+using PrinoTor.NorteVik.Model;
 using PrinoTor.NorteVik.Model.Services;
 using Xunit;
 
@@ -78,5 +79,31 @@ public class JobsTests : BunitContext
         var unknown = RenderJobs(Guid.NewGuid());
         Assert.Equal("5", Count(unknown));
         Assert.Equal("", unknown.Find("#categoryPicker").GetAttribute("value"));
+    }
+
+    [Fact]
+    public async Task A_category_load_that_ends_after_the_unknown_id_fallback_leaves_all_jobs()
+    {
+        var held = new HeldCategoryLoads(new ProviderDataService(FileHandler.Client(new FileHandler())));
+        Services.AddScoped<IProviderDataService>(_ => held);
+        var cut = RenderJobs(Guid.NewGuid());
+
+        await cut.InvokeAsync(() => held.Release.SetResult());
+        cut.FindAll(".ml-auto button")[0].Click();
+
+        Assert.Equal("5", Count(cut));
+    }
+
+    /// <summary>The real service, with each category load held until Release is set.</summary>
+    private sealed class HeldCategoryLoads(IProviderDataService inner) : IProviderDataService
+    {
+        public TaskCompletionSource Release { get; } = new();
+        public Task<IEnumerable<Category>> GetCategories(string brandingName) => inner.GetCategories(brandingName);
+        public Task<IEnumerable<Job>> GetJobs(string brandingName) => inner.GetJobs(brandingName);
+        public async Task<IEnumerable<Job>> GetJobsCategory(Guid categoryId)
+        {
+            await Release.Task;
+            return await inner.GetJobsCategory(categoryId);
+        }
     }
 }
