@@ -239,15 +239,13 @@ public class Jobs : ComponentBase
         if (JobsSource == null) return;
         // ToList fixes the order in a new list, so later enumerations during rendering do not sort
         // again.
-        var orderedSet = JobsSource.OrderBy(jb => jb.Title);
-        JobsSource = orderedSet.ToList();
+        JobsSource = JobsSource.OrderBy(jb => jb.Title).ToList();
     }
     private void SortDesc(Microsoft.AspNetCore.Components.Web.MouseEventArgs args)
     {
         if (JobsSource == null) return;
         // With default string comparison, culture rules and case decide the order, and null titles
         // come last in descending order.
-        var orderedSet = JobsSource.OrderByDescending(jb => jb.Title);
-        JobsSource = orderedSet.ToList();
+        JobsSource = JobsSource.OrderByDescending(jb => jb.Title).ToList();
     }
 }
